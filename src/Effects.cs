@@ -34,7 +34,6 @@ namespace Frogger
             Canvas.SetLeft(this, left);             // Set start X position
             Canvas.SetTop(this, top);               // Set start Y Position
 
-            // The timer is never stopped, so it keeps ticking after the animation ends.
             DispatcherTimer t = new DispatcherTimer();
             t.Interval = TimeSpan.FromMilliseconds(50); // 50 milliseconds
             t.Tick += new EventHandler(t_Tick);
@@ -47,10 +46,9 @@ namespace Frogger
         /// </summary>
         void t_Tick(object sender, EventArgs e)
         {
-            // The index stays equal to the frame count once reached, so every later tick repeats
-            // the removal and raises ExplosionEnded again.
             if (curExplosionImage == explosionImages.Length) // if at end of animation
             {
+                ((DispatcherTimer)sender).Stop();                    // one shot: no more ticks
                 _canvas.Children.Remove(this);                       // remove from screen
                 if (ExplosionEnded != null)
                 {

@@ -161,9 +161,10 @@ namespace Frogger
       }
 
        // returns if a point is in a rectangle/zone
+       // a point on a zone's bottom edge belongs to the zone below
       private bool IsPointInRect(Point p, Rect zone)
       {
-         if (p.Y >= zone.Top && p.Y <= zone.Bottom && p.X >= zone.Left && p.X <= zone.Right)
+         if (p.Y >= zone.Top && p.Y < zone.Bottom && p.X >= zone.Left && p.X <= zone.Right)
             return true;
          else
             return false;
@@ -199,6 +200,8 @@ namespace Frogger
                        CheckForLevelCompletion();
                    }
                }
+               // no vacant home took the frog, so it stays in the top river lane
+               if (_currentRow == _rows.GetUpperBound(0)) _currentRow--;
             }
             else
             {
