@@ -329,7 +329,7 @@ namespace Frogger
       // if it is, the point is adjusted so that the frog doesn't find itself off the screen
       public void MoveFrog(Point p)
       {
-         if (p.X >= this.Width) p.X = this.Width; else if (p.X <= 0) p.X = 0;
+         if (p.X + _frog.ActualWidth >= this.Width) p.X = this.Width - _frog.ActualWidth; else if (p.X <= 0) p.X = 0;
          if (p.Y >= this.Height) p.Y = this.Height; else if (p.Y <= 0) p.Y = 0;
 
          _frog.SetLocation(p);
