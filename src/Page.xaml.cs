@@ -78,7 +78,7 @@ namespace Frogger
       // add homes to array of 5 homes on sixth lane
       // create random vehicles
       // create random logs and turtles
-      void InititializeCollections()
+      void InitializeCollections()
       {
          // create new frog
          _frog = new Frog();
@@ -141,7 +141,7 @@ namespace Frogger
          WireEvents();
 
          // create frog and collections
-         InititializeCollections();
+         InitializeCollections();
 
          // starts main and game timers
          _mainLoop.Start();
