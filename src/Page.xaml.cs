@@ -479,7 +479,7 @@ namespace Frogger
             double bufferZone = _randomizer.Next(0, 150);  // starting width
             // Next(5, 20) returns 5 to 19, so the speed is 0.5 to 1.9 px per tick. All sprites in
             // a lane share one speed, so they never catch each other.
-            double xSpeed = (double)(_randomizer.Next(5, 20)) * 0.1;
+            double xSpeed = _randomizer.Next(5, 20) * 0.1;
 
             // create logs and turtles on same row
             for (int num = 0; num < 4; num++)
@@ -492,13 +492,13 @@ namespace Frogger
                {
                   LogSize size = (LogSize)_randomizer.Next(0, 3);
                   sprite = new Log(size, startAsLeft);
-                  ((Log)sprite).Lane = row;
+                  sprite.Lane = row;
                }
                else  // turtle
                {
                   TurtleType type = (TurtleType)_randomizer.Next(0, 3);
                   sprite = new Turtle(type, startAsLeft);
-                  ((Turtle)sprite).Lane = row;
+                  sprite.Lane = row;
                }
 
                // stop creating vehicles if we've gone beyond the visible screen
@@ -529,7 +529,7 @@ namespace Frogger
             bool startAsLeft = (_randomizer.Next(0, 11) % 2 == 0);  // random number between 0 and 10...if odd, start left, if even, start right
 
             double bufferZone = _randomizer.Next(0, 150);  // starting width
-            double xSpeed = (double)(_randomizer.Next(5, 20)) * 0.1;  // ex. 50% = 0.5
+            double xSpeed = _randomizer.Next(5, 20) * 0.1;  // ex. 50% = 0.5
    
             // create vehicles on same row
             for (int num = 0; num < 4; num++)
