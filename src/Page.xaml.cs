@@ -663,8 +663,8 @@ namespace Frogger
                // The difference between the new X and the not-yet-updated sprite.X is this tick's
                // movement. Adding it to the frog carries the frog along with the log or turtle it
                // rides. This is why sprite.X is assigned only after this block.
-               double oldX = X - sprite.X;
-               double newX = _frog.X + oldX;
+               double deltaX = X - sprite.X;
+               double newX = _frog.X + deltaX;
                Point p = new Point(newX, _frog.Y);
                MoveFrog(p);
             }
