@@ -240,7 +240,7 @@ namespace Frogger
          var homes = _homes.Where(x => x.Vacant == false);
          // All five homes filled means the level is done. The homes are emptied again for the next
          // level.
-         if (homes.Count() == 5)
+         if (homes.Count() == _homes.Length)
          {
             ResetFrogLocation();  // pop frog back to start
 
